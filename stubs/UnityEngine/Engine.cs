@@ -107,9 +107,9 @@ namespace UnityEngine {
 			Each("OnGUI");
 			Input.pressed.Clear();
 			Input.click = null;
+			if (Application.pending != null) Load(Application.pending);
 			foreach (GameObject o in destroying.ToList()) Remove(o);
 			destroying.Clear();
-			if (Application.pending != null) Load(Application.pending);
 		}
 
 		static void Remove(GameObject root) {
