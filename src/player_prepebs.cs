@@ -181,7 +181,7 @@ public class player_prepebs : MonoBehaviour{
 			UI_Stage_Label.transform.GetComponent<UILabel>().text = "STAGE " + Stage_Num.ToString();
 			// Counts down in half seconds: Count is 3 and 2 in the first second, 1 up to 1.5s, 0
 			// ("GO") until 2.0s, then negative and the countdown hides.
-			Count = (int) ((TIME + 2.0f - Time.time) * 2.0f);
+			Count = (int) Math.Floor((TIME + 2.0f - Time.time) * 2.0f);
 			if (Count > 0) {
 				UI_Count_Label.transform.GetComponent<UILabel>().text = Count.ToString();
 			}

@@ -3,7 +3,7 @@ public class StageTests : Play {
 
 	[Fact]
 	public void CountdownThenTheRunnerAndTheControls() {
-		string[] shows = Run(Stage2 + "wait 0.25; show; wait 0.5; show; wait 0.5; show; wait 0.5; show; wait 1; show", Cleared);
+		string[] shows = Run(Stage2 + "wait 0.25; show; wait 0.5; show; wait 0.5; show; wait 0.5; show; wait 0.5; show", Cleared);
 		Assert.Contains("banner hidden", shows[1]);
 		Assert.Contains("Stage_Label \"STAGE 2\"", shows[1]);
 		for (int i = 1; i <= 3; i++) {
@@ -16,7 +16,7 @@ public class StageTests : Play {
 		foreach (string shown in new[] { "Btn_Jump", "Btn_Slide", "Btn_Dash", "Btn_Pause", "FX_Speed" }) Assert.Contains(shown, shows[4]);
 		Assert.DoesNotContain("BG_Gray", shows[4]);
 		Assert.DoesNotContain("UI_Count", shows[5]);
-		Assert.True(Runner(shows[5])[2] > 10);
+		Assert.True(Runner(shows[5])[2] > 5);
 	}
 
 	[Fact]
