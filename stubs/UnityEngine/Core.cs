@@ -124,9 +124,9 @@ namespace UnityEngine {
 			return prefs;
 		}
 
-		public static int GetInt(string key, int defaultValue = 0) {
+		public static int GetInt(string key) {
 			int value;
-			return All().TryGetValue(key, out value) ? value : defaultValue;
+			return All().TryGetValue(key, out value) ? value : 0;
 		}
 
 		public static void SetInt(string key, int value) {
