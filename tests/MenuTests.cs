@@ -50,7 +50,7 @@ public class MenuTests : Play {
 	[Fact]
 	public void MusicAndBannerAreMadeOnceAndTheBannerShowsInTheMenus() {
 		string[] shows = Run("tap Btn_GO; show; key escape; wait 0.1; show; tap Btn_GO; key escape; show");
-		Assert.Single(shows[0].Split("ads: banner made")[1..]);
+		Assert.Single(string.Concat(shows).Split("ads: banner made")[1..]);
 		foreach (string show in shows[1..]) {
 			Assert.Contains("banner shown", show);
 			Assert.Single(show.Split("\nMusic\n")[1..]);
