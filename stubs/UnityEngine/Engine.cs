@@ -65,7 +65,8 @@ namespace UnityEngine {
 
 		static GameObject CopyTree(GameObject original, Transform parent, Dictionary<Object, Object> map) {
 			GameObject copy = new GameObject(original.name) { tag = original.tag };
-			copy.SetActive(original.activeSelf);
+			// Set directly, so no Awake runs before the copy is whole and its references point at it.
+			copy.self = original.activeSelf;
 			copy.transform.parent = parent;
 			copy.transform.position = original.transform.position;
 			copy.transform.localScale = original.transform.localScale;

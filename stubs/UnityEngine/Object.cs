@@ -29,7 +29,7 @@ namespace UnityEngine {
 	public sealed class GameObject : Object {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool kept;
-		bool self = true;
+		internal bool self = true;
 		public string tag = "Untagged";
 
 		public GameObject(string name) {
