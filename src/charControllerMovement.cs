@@ -104,6 +104,7 @@ public class charControllerMovement : MonoBehaviour
             if ((Input.GetKeyDown("left alt") || doubleTouch))
             {
                 animation.Stop();
+                air_dash_pos = _controller.transform.position.y;
                 animation.Play("dash");
                 doubleTouch = false;
             }
@@ -127,7 +128,8 @@ public class charControllerMovement : MonoBehaviour
         if (animation.IsPlaying("dash") && !_controller.isGrounded)
         {
             gravityForce = 0;
-            // Mid-air dash pins the runner to the height recorded when the dash started.
+            // A dash in the air, or one that runs off the ground, pins the runner to the height
+            // recorded when the dash started.
             _controller.transform.position = new Vector3(_controller.transform.position.x, air_dash_pos, _controller.transform.position.z);
         }
         else
@@ -181,12 +183,12 @@ public class charControllerMovement : MonoBehaviour
         }
         move_forward();
 
-        // Tilt is amplified by 4 and clamped at full speed_side for 1 or more. A tilt of 0.1 gives
-        // 0.4 times speed_side.
+        // Tilt is amplified by 4 and clamped at full speed_side, left or right, from 1 up. A tilt
+        // of 0.1 gives 0.4 times speed_side.
         float accelerationX = Input.acceleration.x * 4;
         if (accelerationX < 1)
         {
-            dir.x = accelerationX * speed_side;
+            dir.x = Mathf.Max(accelerationX, -1) * speed_side;
         }
         else
         {

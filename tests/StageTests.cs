@@ -63,11 +63,14 @@ public class StageTests : Play {
 
 	[Fact]
 	public void OneAirDashPerJumpHoldsTheHeightAndTheFallClipFollowsFalltime() {
-		string[] shows = Run(Stage2 + "wait 2; key space; wait 0.2; show; key left alt; wait 0.1; show; wait 0.3; show; wait 0.2; key left alt; wait 0.1; show", Cleared);
+		string[] shows = Run(Stage2 + "wait 2; key space; wait 0.2; show; key left alt; wait 0.1; show; wait 0.3; show; wait 0.2; key left alt; wait 0.1; show"
+			+ "; wait 1; tilt 0.5; wait 0.55; key left alt; wait 0.3; show", Cleared);
 		Assert.DoesNotContain("fall", shows[1]);
 		Assert.Equal(Runner(shows[2])[1], Runner(shows[3])[1]);
 		Assert.Contains("fall", shows[4]);
 		Assert.NotEqual(Runner(shows[3])[1], Runner(shows[4])[1]);
+		// A dash on the ground that runs off its edge keeps the ground's height, not the air dash's.
+		Assert.True(Runner(shows[5])[1] < 1);
 	}
 
 	[Fact]
@@ -79,6 +82,9 @@ public class StageTests : Play {
 		Assert.Matches(@"Shadow at \S+ \S+ \S+ hidden", shows[2]);
 		Assert.Contains("timeScale 0", shows[2]);
 		Assert.Contains("Btn_Retry", shows[2]);
+		// Left is clamped as right is: the same strong tilt each way brings the runner back to the middle.
+		shows = Run(Stage2 + "wait 2; tilt 0.5; wait 0.2; tilt -0.5; wait 0.2; show", Cleared);
+		Assert.Equal(0, Runner(shows[1])[0], 2);
 	}
 
 	[Fact]

@@ -50,6 +50,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 	}
 
 	public static class Time {
