@@ -81,11 +81,11 @@ public class gameplay : MonoBehaviour {
 			}
 		}
 	
-		Vector3 forward = transform.TransformDirection(Vector3.down);
+		Vector3 down = transform.TransformDirection(Vector3.down);
 		RaycastHit shadow_hit;
 		// A downward ray of at most 10 units places the shadow just above the ground hit; with no
 		// ground in range the shadow is hidden.
-		if (Physics.Raycast (transform.position, forward, out shadow_hit, 10)) {
+		if (Physics.Raycast (transform.position, down, out shadow_hit, 10)) {
 			shadow.renderer.enabled = true;
 			shadow.transform.position = new Vector3 (transform.position.x, transform.position.y - shadow_hit.distance + 0.1f, transform.position.z- 0.3f);
 		} else {
