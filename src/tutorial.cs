@@ -4,7 +4,7 @@ public class tutorial : MonoBehaviour {
 	public GUIStyle tuto_jump = null;
 	public GUIStyle tuto_sliding = null;
 	public GUIStyle tuto_dash = null;
-	GameObject gogo;
+	GameObject GameManager;
 	public Texture Btn_jump;
 	public Texture Btn_sliding;
 	public Texture Btn_dsah;
@@ -13,7 +13,7 @@ public class tutorial : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		gogo = GameObject.Find ("GameManager");
+		GameManager = GameObject.Find ("GameManager");
 		count = 1;
 	}
 	
@@ -44,7 +44,7 @@ public class tutorial : MonoBehaviour {
 			if (GUI.Button (new Rect (0, 0, Screen.width, Screen.height), "", tuto_dash)) {
 				count = 4;
 				// count moves to 4 so no page draws again and "gogo" is sent only once.
-				gogo.SendMessage ("gogo");
+				GameManager.SendMessage ("gogo");
 			}
 		}
 	}
