@@ -8,7 +8,7 @@ using System;
 public class player_prepebs : MonoBehaviour{
 	public GameObject player;
 	public static int Stage_Num = 0;
-	private string Sene_name;
+	private string Scene_name;
 	public GameObject tutorial;
 
 	private GameObject Btn_Exit;
@@ -55,11 +55,11 @@ public class player_prepebs : MonoBehaviour{
 		FX_Speed.SetActive(false);
 		
 
-		Sene_name = Application.loadedLevelName;
+		Scene_name = Application.loadedLevelName;
 		// Scene names must be "scene_1_" followed by an integer; anything else makes
 		// Convert.ToInt32 throw.
-		Sene_name = Sene_name.Replace ("scene_1_", string.Empty);
-		Stage_Num = Convert.ToInt32(Sene_name);
+		Scene_name = Scene_name.Replace ("scene_1_", string.Empty);
+		Stage_Num = Convert.ToInt32(Scene_name);
 
 
 
@@ -98,7 +98,7 @@ public class player_prepebs : MonoBehaviour{
 		Application.LoadLevel("scene_1_" + Stage_Num.ToString());
 	}
 	void resume() {
-		AdmobScript.bannerView.Hide();;
+		AdmobScript.bannerView.Hide();
 
 		Time.timeScale = 1.0f;
 		Btn_Exit.SetActive(false);
@@ -110,7 +110,7 @@ public class player_prepebs : MonoBehaviour{
 
 	}
 	void pause() {
-		AdmobScript.bannerView.Show();;
+		AdmobScript.bannerView.Show();
 		Time.timeScale = 0.0f;
 		Btn_Exit.SetActive(true);
 		Btn_Resume.SetActive(true);
