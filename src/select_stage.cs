@@ -12,22 +12,21 @@ public class select_stage : MonoBehaviour {
 		// suffix in StartStage.
 		for (int i = 0; i < 50; i++) {
 			GameObject stage_clone = Instantiate(stage) as GameObject;
-			Transform stage_clone_parent = stage.transform.parent;
-			stage_clone.transform.parent = stage_clone_parent;
+			stage_clone.transform.parent = stage.transform.parent;
 			stage_clone.transform.localScale = new Vector3(1,1,1);
 			stage_clone.SetActive(true);
 			stage_clone.transform.name = (i + 1).ToString();
 
 			
-			Transform stage_father_name = stage_clone.transform.FindChild("Label");
-			Transform Sprite = stage_clone.transform.FindChild("Lock");
+			Transform stage_label = stage_clone.transform.FindChild("Label");
+			Transform Lock = stage_clone.transform.FindChild("Lock");
 
 			// Unlocks every cleared stage plus the next one: with clear_stage 3, indices 0..3
 			// (stages 1..4) lose their lock.
 			if (i < clear_stage + 1) {
-				Sprite.gameObject.SetActive(false);
+				Lock.gameObject.SetActive(false);
 			}
-			stage_father_name.transform.GetComponent<UILabel>().text = stage_clone.transform.name;
+			stage_label.transform.GetComponent<UILabel>().text = stage_clone.transform.name;
 		}
 	}
 
@@ -45,7 +44,7 @@ public class select_stage : MonoBehaviour {
 		Transform Lock = stage.transform.FindChild("Lock");
 		// A button whose lock sprite is still active does nothing.
 		if (Lock.gameObject.activeSelf == false) {
-			Application.LoadLevel ("scene_1_" + stage.transform.name.ToString());
+			Application.LoadLevel ("scene_1_" + stage.transform.name);
 		}
 	}
 	
