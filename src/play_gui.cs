@@ -19,9 +19,9 @@ public class Play_GUI : MonoBehaviour
     {
         // Textures are treated as 3x a 480x320 layout. A 300px-wide texture on a 960px screen
         // draws 200px wide, and row num sits 80+50*num reference units down.
-        float temp_x = (((float)btn.width / 3f)) * ((float)Screen.width / 480f);
-        float temp_y = (((float)btn.height / 3f)) * ((float)Screen.height / 320f);
-        return new Rect(((float)Screen.width / 2) - (temp_x / 2), 80 * ((float)Screen.height / 320f) + ((num * 50) * ((float)Screen.height / 320f)), temp_x, temp_y);
+        float temp_x = (btn.width / 3f) * (Screen.width / 480f);
+        float temp_y = (btn.height / 3f) * (Screen.height / 320f);
+        return new Rect(((float)Screen.width / 2) - (temp_x / 2), 80 * (Screen.height / 320f) + ((num * 50) * (Screen.height / 320f)), temp_x, temp_y);
     }
     // Use this for initialization
     void Start()
@@ -153,7 +153,7 @@ public class Play_GUI : MonoBehaviour
         {
             // Pause button is pinned to the top-right corner and uses the same 1/3 texture scaling
             // as fix_size.
-            if (GUI.Button(new Rect(Screen.width - (((float)Btn_Pause.width / 3f)) * ((float)Screen.width / 480f),  0 * ((float)Screen.height / 320f), (((float)Btn_Pause.width / 3f)) * ((float)Screen.width / 480f),(((float)Btn_Pause.height / 3f)) * ((float)Screen.height / 320f)), "", Btn_Style_Pause))
+            if (GUI.Button(new Rect(Screen.width - (Btn_Pause.width / 3f) * (Screen.width / 480f),  0 * (Screen.height / 320f), (Btn_Pause.width / 3f) * (Screen.width / 480f), (Btn_Pause.height / 3f) * (Screen.height / 320f)), "", Btn_Style_Pause))
             {
                 Show_GUI = true;
                 Menu_GUI = true;
